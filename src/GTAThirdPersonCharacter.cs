@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.Characters.ThirdPerson;
+
+public class GTAThirdPersonCharacter : MonoBehaviour
+{
+	public float staminaParam;
+}
