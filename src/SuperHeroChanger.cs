@@ -67,7 +67,7 @@ public class SuperHeroChanger : MonoBehaviour
         // position for the spawn below.
         Destroy(CharParameters_Kostil.inst.gameObject);
         Instantiate(_normalFormPrefab, _currentTransform.position,
-            new Quaternion(0, _currentTransform.rotation.y, 0, 0));
+            _currentTransform.rotation);
         // The restore reads through CharParameters_Kostil.inst, which must point at the spawned
         // character by then; the wait gives it time to start.
         yield return new WaitForSeconds(0.1f);
@@ -86,7 +86,7 @@ public class SuperHeroChanger : MonoBehaviour
         _currentTransform = CharParameters_Kostil.inst.gameObject.transform;
         Destroy(CharParameters_Kostil.inst.gameObject);
         Instantiate(_superFormPrefab, _currentTransform.position,
-            new Quaternion(0, _currentTransform.rotation.y, 0, 0));
+            _currentTransform.rotation);
         yield return new WaitForSeconds(0.1f);
         CharParameters_Kostil.inst.GetComponent<CharLife>().currentHealth = _currentHP;
         CharParameters_Kostil.inst.GetComponent<UnityStandardAssets.Characters.ThirdPerson.GTAThirdPersonCharacter>().staminaParam = _currentStamina;

@@ -84,6 +84,7 @@ public class GameTests
 			GameObject hero = CharParameters_Kostil.inst.gameObject;
 			Assert.Equal(form, hero.name);
 			Assert.Equal(old.transform.position, hero.transform.position);
+			Assert.Equal(old.transform.rotation, hero.transform.rotation);
 			Assert.Equal(40, hero.GetComponent<CharLife>().CurrentHealth);
 			Assert.Equal(7, hero.GetComponent<GTAThirdPersonCharacter>().staminaParam);
 			Assert.Equal(form == "Super" ? 1 : 0, StaticParams.CharID);
