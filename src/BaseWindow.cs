@@ -4,10 +4,6 @@ using UnityEngine;
 [RequireComponent(typeof(Canvas))]
 public class BaseWindow : MonoBehaviour
 {
-    public BaseWindow()
-    {
-    }
-
     protected virtual void OnEnable()
     {
         SetToFront();
@@ -16,11 +12,11 @@ public class BaseWindow : MonoBehaviour
     private void SetToFront()
     {
         // Also draws it last among siblings under the same parent.
-        base.transform.SetAsLastSibling();
-        Canvas[] objArray = UnityEngine.Object.FindObjectsOfType<Canvas>();
-        if (objArray.Length > 0)
+        transform.SetAsLastSibling();
+        Canvas[] canvases = FindObjectsOfType<Canvas>();
+        if (canvases.Length > 0)
         {
-            Array.Sort<Canvas>(objArray, new Comparison<Canvas>((Canvas x, Canvas y) =>
+            Array.Sort(canvases, (x, y) =>
             {
                 if (x.sortingOrder > y.sortingOrder)
                 {
@@ -31,10 +27,10 @@ public class BaseWindow : MonoBehaviour
                     return -1;
                 }
                 return 0;
-            }));
+            });
             // One above the highest order among active canvases, this one included: orders 0, 5, 3
             // give 6, and each later call raises it again.
-            base.GetComponent<Canvas>().sortingOrder = objArray[objArray.Length - 1].sortingOrder + 1;
+            GetComponent<Canvas>().sortingOrder = canvases[canvases.Length - 1].sortingOrder + 1;
         }
     }
 
@@ -45,6 +41,6 @@ public class BaseWindow : MonoBehaviour
 
     protected virtual void Close()
     {
-        UnityEngine.Object.Destroy(base.gameObject);
+        Destroy(gameObject);
     }
 }
