@@ -11,7 +11,7 @@ public class SOLDEDEXWebView : MonoBehaviour {
 
 		int h = (int)(Screen.width * 0.01f);
 		// Integer math scales 70 of a 720-high layout, so a 1440-pixel screen gives 140.
-		int y = (int)(Screen.height * 70 / 720);
+		int y = Screen.height * 70 / 720;
 
 		wvo.Init(
 			(string msg) => {
@@ -35,10 +35,7 @@ public class SOLDEDEXWebView : MonoBehaviour {
 	}
 
 	string GetAppUrl(){
-		AppInfo appInfo;
-		appInfo = AppInfo.Instance;
-
-		return appInfo.AppUrl;
+		return AppInfo.Instance.AppUrl;
 	}
 
 	public void BackButton_OnClick() {
