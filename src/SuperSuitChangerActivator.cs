@@ -9,9 +9,9 @@ public class SuperSuitChangerActivator : MonoBehaviour
         GTAQuestSystem.OnQuestCompleted += GTAQuestSystem_OnQuestCompleted;
     }
 
-    private void GTAQuestSystem_OnQuestCompleted(bool obj)
+    private void GTAQuestSystem_OnQuestCompleted(bool success)
     {
-        if (obj)
+        if (success)
         {
             // Persisted so the unlock survives later sessions.
             PlayerPrefs.SetInt("SuitEnable", 1);
